@@ -53,26 +53,26 @@ namespace Melvitia.Exceptions.Operation
         public static readonly Dictionary<OperationErrorEnum, ExcSenseEnum> BINDS = new Dictionary<OperationErrorEnum, ExcSenseEnum>()
                 {
                      {OperationErrorEnum.NotAvailable , ExcSenseEnum.NotAvailable},
-                     {OperationErrorEnum.Unspecified  , ExcSenseEnum.OpUnspecified},
-                     {OperationErrorEnum.OpNotSupportedByDevice  , ExcSenseEnum.OpNotSupportedByDevice},
-                     {OperationErrorEnum.OpOnSameConnInProgressButDiffDevType  , ExcSenseEnum.OpOnSameConnInProgressButDiffDevType},
-                     {OperationErrorEnum.SameOpInProgress  , ExcSenseEnum.SameOpInProgress},
-                     {OperationErrorEnum.SameOpInProgressWithDiffDevButOnlyOneOpPerIntfAllowed, ExcSenseEnum.SameOpInProgressWithDiffDevButOnlyOneOpPerIntfAllowed},
-                     {OperationErrorEnum.OpInProgressWithNotAllowedConcurency, ExcSenseEnum.OpInProgressWithNotAllowedConcurency},
-                     {OperationErrorEnum.OpNotFndByTicket , ExcSenseEnum.OpNotFndByTicket},
-                     {OperationErrorEnum.OpQueriedForResultButIsNotInDoneState, ExcSenseEnum.OpQueriedForResultButIsNotInDoneState},
+                     {OperationErrorEnum.Unspecified  , ExcSenseEnum.BeginOp_NotSpecified},
+                     {OperationErrorEnum.OpNotSupportedByDevice  , ExcSenseEnum.BeginOp_NotSupportedByDevice},
+                     {OperationErrorEnum.OpOnSameConnInProgressButDiffDevType  , ExcSenseEnum.BeginOp_OprationInProgressOnSameInterface},
+                     {OperationErrorEnum.SameOpInProgress  , ExcSenseEnum.BeginOp_SameOperationOnSameDeviceInProgress},
+                     {OperationErrorEnum.SameOpInProgressWithDiffDevButOnlyOneOpPerIntfAllowed, ExcSenseEnum.BeginOp_SameOperationOnDifferentDeviceInProgress_ButLocked},
+                     {OperationErrorEnum.OpInProgressWithNotAllowedConcurency, ExcSenseEnum.BeginOp_OperationInProgressWithNonConcurrency},
+                     {OperationErrorEnum.OpNotFndByTicket , ExcSenseEnum.QueryDoneAndGetResult_TicketNotFound},
+                     {OperationErrorEnum.OpQueriedForResultButIsNotInDoneState, ExcSenseEnum.QueryDoneAndGetResult_BadState},
 
 
 
-                     {OperationErrorEnum.OpIsChainSuccessorButInvalidRequestDataType, ExcSenseEnum.JoinChainOpFailed},
-                     {OperationErrorEnum.OpIsChainSuccessorButAncestorOpNotFoundByTicket, ExcSenseEnum.JoinChainOpFailed},
-                     {OperationErrorEnum.OpIsChainSuccessorButAncestorIsNotOfSameDevType, ExcSenseEnum.JoinChainOpFailed},
-                     {OperationErrorEnum.OpIsChainSuccessorButAncestorIsNotOfDemandedOpType, ExcSenseEnum.JoinChainOpFailed},
-                     {OperationErrorEnum.OpIsChainSuccessorButAncestorDevIdentHasDiffSN, ExcSenseEnum.JoinChainOpFailed},
-                     {OperationErrorEnum.OpIsChainSuccessorButAncestorDevConnNotEquals, ExcSenseEnum.JoinChainOpFailed},
-                     {OperationErrorEnum.OpIsChainSuccessorButAncestorOpNotDoneYet, ExcSenseEnum.JoinChainOpFailed},
-                     {OperationErrorEnum.OpIsChainSuccessorButAncestorOpFailed, ExcSenseEnum.JoinChainOpFailed},
-                     {OperationErrorEnum.CannotCancelChainAncestorOpAlreadyUndertakenBySuccessorOp, ExcSenseEnum.CannotCancelChainAncestorOpAlreadyUndertakenBySuccessorOp},
+                     {OperationErrorEnum.OpIsChainSuccessorButInvalidRequestDataType, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
+                     {OperationErrorEnum.OpIsChainSuccessorButAncestorOpNotFoundByTicket, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
+                     {OperationErrorEnum.OpIsChainSuccessorButAncestorIsNotOfSameDevType, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
+                     {OperationErrorEnum.OpIsChainSuccessorButAncestorIsNotOfDemandedOpType, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
+                     {OperationErrorEnum.OpIsChainSuccessorButAncestorDevIdentHasDiffSN, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
+                     {OperationErrorEnum.OpIsChainSuccessorButAncestorDevConnNotEquals, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
+                     {OperationErrorEnum.OpIsChainSuccessorButAncestorOpNotDoneYet, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
+                     {OperationErrorEnum.OpIsChainSuccessorButAncestorOpFailed, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
+                     {OperationErrorEnum.CannotCancelChainAncestorOpAlreadyUndertakenBySuccessorOp, ExcSenseEnum.CancelChainAncestorOp_SuccessorOpAlreadyCalled_CannotCancelAncestor},
                 };
 
         #endregion
