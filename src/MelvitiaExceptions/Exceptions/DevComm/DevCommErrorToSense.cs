@@ -37,6 +37,16 @@ namespace Melvitia.Exceptions.DevComm
         #endregion
 
 
+        #region Singleton pattern
+
+        public static DevCommErrorToSense Instance
+        {
+            get { return instance; }
+        }
+
+        #endregion
+
+
         #region DataMembers
 
         public static readonly Dictionary<DevCommErrorEnum, ExcSenseEnum> BINDS = new Dictionary<DevCommErrorEnum, ExcSenseEnum>()
@@ -62,18 +72,7 @@ namespace Melvitia.Exceptions.DevComm
                      {DevCommErrorEnum.SecureCommNotRequestedByDevice, ExcSenseEnum.DevCommExcError_SecCommNotRequested},
                 };
 
-        #endregion
-
-
-        #region Singleton pattern
-
-        // Declared after BINDS: static fields are initialized in the order they are written.
         private static DevCommErrorToSense instance = new DevCommErrorToSense();
-
-        public static DevCommErrorToSense Instance
-        {
-            get { return instance; }
-        }
 
         #endregion
     }

@@ -38,8 +38,6 @@ namespace Melvitia.Exceptions.Operation
 
         #region Singleton pattern
 
-        private static OperationErrorToSense instance = new OperationErrorToSense();
-
         public static OperationErrorToSense Instance
         {
             get { return instance; }
@@ -74,6 +72,8 @@ namespace Melvitia.Exceptions.Operation
                      {OperationErrorEnum.OpIsChainSuccessorButAncestorOpFailed, ExcSenseEnum.JoinChainOp_FailedBecauseChainOpFailed},
                      {OperationErrorEnum.CannotCancelChainAncestorOpAlreadyUndertakenBySuccessorOp, ExcSenseEnum.CancelChainAncestorOp_SuccessorOpAlreadyCalled_CannotCancelAncestor},
                 };
+
+        private static OperationErrorToSense instance = new OperationErrorToSense();
 
         #endregion
     }
