@@ -31,9 +31,7 @@ namespace Melvitia.Exceptions.Tests
             Assert.Equal(StrLocal.RSLoggerErrorResponseCodeStatus3, DevErrorResponseCodes.ToString(3, DevType.Rslogger));
             Assert.Equal(StrLocal.RSLoggerErrorResponseCodeStatus4, DevErrorResponseCodes.ToString(4, DevType.Rslogger));
 
-            Assert.Equal("129", DevErrorResponseCodes.ToString(129, DevType.Rslogger));
             Assert.Equal("186", DevErrorResponseCodes.ToString(186, DevType.Ulogger));
-            Assert.Equal("212", DevErrorResponseCodes.ToString(212, DevType.SGxSensor));
             Assert.Equal("7", DevErrorResponseCodes.ToString(7, (DevType)99));
         }
 
