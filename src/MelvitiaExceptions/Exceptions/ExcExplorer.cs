@@ -362,14 +362,14 @@ namespace Melvitia.Exceptions
         {
             if (detail == null) return string.Format(Resources.StrLocal.FmtExcCannotGetInfoBecauseNull, "CommServiceFaultDetail");
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine("Type").AppendTextWithIndent(detail.Type, 2);
-            sb.AppendLine("Message").AppendTextWithIndent(detail.Message, 2);
-            sb.AppendLine("StackTrace").AppendTextWithIndent(detail.StackTrace, 2);
+            sb.AppendLine("Type").AppendTextWithIndent(detail.Type, INDENT_VALUES);
+            sb.AppendLine("Message").AppendTextWithIndent(detail.Message, INDENT_VALUES);
+            sb.AppendLine("StackTrace").AppendTextWithIndent(detail.StackTrace, INDENT_VALUES);
             if (detail is DevCommExcDetail)
             {
                 var dexc = detail as DevCommExcDetail;
-                sb.AppendLine("DevCommException.Error").AppendTextWithIndent(dexc.Error.ToString(), 2);
-                sb.AppendLine("DevCommException.DeviceErrorResponseCode").AppendTextWithIndent(DevErrorResponseCodes.ToString(dexc.DeviceErrorResponseCode, dexc.DevTypeForDevErrorResponse), 2);
+                sb.AppendLine("DevCommException.Error").AppendTextWithIndent(dexc.Error.ToString(), INDENT_VALUES);
+                sb.AppendLine("DevCommException.DeviceErrorResponseCode").AppendTextWithIndent(DevErrorResponseCodes.ToString(dexc.DeviceErrorResponseCode, dexc.DevTypeForDevErrorResponse), INDENT_VALUES);
                 if (dexc.RelatedExceptions != null)
                 {
                     int position = 1;
@@ -384,7 +384,7 @@ namespace Melvitia.Exceptions
             if (detail is OperationExcDetail)
             {
                 var oexc = detail as OperationExcDetail;
-                sb.AppendLine("OperationException.Error").AppendTextWithIndent(oexc.Error.ToString(), 2);
+                sb.AppendLine("OperationException.Error").AppendTextWithIndent(oexc.Error.ToString(), INDENT_VALUES);
             }
             if (detail.InnerException != null)
             {
@@ -399,10 +399,10 @@ namespace Melvitia.Exceptions
         {
             if (detail == null) return string.Format(Resources.StrLocal.FmtExcCannotGetInfoBecauseNull, "ExceptionDetail");
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine("Type").AppendTextWithIndent(detail.Type, 2);
-            sb.AppendLine("Message").AppendTextWithIndent(detail.Message, 2);
-            sb.AppendLine("HelpLink").AppendTextWithIndent(detail.HelpLink, 2);
-            sb.AppendLine("StackTrace").AppendTextWithIndent(detail.StackTrace, 2);
+            sb.AppendLine("Type").AppendTextWithIndent(detail.Type, INDENT_VALUES);
+            sb.AppendLine("Message").AppendTextWithIndent(detail.Message, INDENT_VALUES);
+            sb.AppendLine("HelpLink").AppendTextWithIndent(detail.HelpLink, INDENT_VALUES);
+            sb.AppendLine("StackTrace").AppendTextWithIndent(detail.StackTrace, INDENT_VALUES);
             if (detail.InnerException != null)
             {
                 sb.Append(GetDebugTitle(string.Format("Inner exception level ({0})", innerExcLevel)));
@@ -416,17 +416,17 @@ namespace Melvitia.Exceptions
         {
             if (exc == null) return string.Format(Resources.StrLocal.FmtExcCannotGetInfoBecauseNull, "Exception");
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine("Type").AppendTextWithIndent(exc.GetType().ToString(), 2);
-            sb.AppendLine("Message").AppendTextWithIndent(exc.Message, 2);
-            sb.AppendLine("HelpLink").AppendTextWithIndent(exc.HelpLink, 2);
-            sb.AppendLine("Source").AppendTextWithIndent(exc.Source, 2);
-            sb.AppendLine("StackTrace").AppendTextWithIndent(exc.StackTrace, 2);
+            sb.AppendLine("Type").AppendTextWithIndent(exc.GetType().ToString(), INDENT_VALUES);
+            sb.AppendLine("Message").AppendTextWithIndent(exc.Message, INDENT_VALUES);
+            sb.AppendLine("HelpLink").AppendTextWithIndent(exc.HelpLink, INDENT_VALUES);
+            sb.AppendLine("Source").AppendTextWithIndent(exc.Source, INDENT_VALUES);
+            sb.AppendLine("StackTrace").AppendTextWithIndent(exc.StackTrace, INDENT_VALUES);
 
             if (exc is DevCommException)
             {
                 var dexc = exc as DevCommException;
-                sb.AppendLine("DevCommException.Error").AppendTextWithIndent(dexc.Error.ToString(), 2);
-                sb.AppendLine("DevCommException.DeviceErrorResponseCode").AppendTextWithIndent(DevErrorResponseCodes.ToString(dexc.DeviceErrorResponseCode, dexc.DevTypeForDevErrorResponse), 2);
+                sb.AppendLine("DevCommException.Error").AppendTextWithIndent(dexc.Error.ToString(), INDENT_VALUES);
+                sb.AppendLine("DevCommException.DeviceErrorResponseCode").AppendTextWithIndent(DevErrorResponseCodes.ToString(dexc.DeviceErrorResponseCode, dexc.DevTypeForDevErrorResponse), INDENT_VALUES);
                 if (dexc.RelatedExceptionsCount() > 0)
                 {
                     int position = 1;
@@ -442,7 +442,7 @@ namespace Melvitia.Exceptions
             if (exc is OperationException)
             {
                 var oexc = exc as OperationException;
-                sb.AppendLine("OperationException.Error").AppendTextWithIndent(oexc.Error.ToString(), 2);
+                sb.AppendLine("OperationException.Error").AppendTextWithIndent(oexc.Error.ToString(), INDENT_VALUES);
             }
 
             int position_ = innerExcLevel;
@@ -483,10 +483,10 @@ namespace Melvitia.Exceptions
             if (exc == null) return string.Format(Resources.StrLocal.FmtExcCannotGetInfoBecauseNull, "FaultException");
             StringBuilder sb = new StringBuilder();
             sb.Append(GetDebugTitle(titlePrefix + " TOP"));
-            sb.AppendLine("Type").AppendTextWithIndent(exc.GetType().ToString(), 2);
-            sb.AppendLine("Message").AppendTextWithIndent(exc.Message, 2);
-            sb.AppendLine("HelpLink").AppendTextWithIndent(exc.HelpLink, 2);
-            sb.AppendLine("StackTrace").AppendTextWithIndent(exc.StackTrace, 2);
+            sb.AppendLine("Type").AppendTextWithIndent(exc.GetType().ToString(), INDENT_VALUES);
+            sb.AppendLine("Message").AppendTextWithIndent(exc.Message, INDENT_VALUES);
+            sb.AppendLine("HelpLink").AppendTextWithIndent(exc.HelpLink, INDENT_VALUES);
+            sb.AppendLine("StackTrace").AppendTextWithIndent(exc.StackTrace, INDENT_VALUES);
             sb.Append(GetDebugTitle(titlePrefix + "DETAIL"));
             return sb.ToString();
         }
