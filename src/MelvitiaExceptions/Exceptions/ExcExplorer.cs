@@ -250,7 +250,7 @@ namespace Melvitia.Exceptions
                 }
                 else
                 {
-                    return (Exc as CommServiceException).Message;
+                    return Exc.Message;
                 }
             }
             else if (ExcType == ExcTypeEnum.FaultExceptionExcDetail)
@@ -263,7 +263,7 @@ namespace Melvitia.Exceptions
             }
             else if (ExcType == ExcTypeEnum.FaultException)
             {
-                return (Exc as FaultException).Message;
+                return Exc.Message;
             }
             else
             {
@@ -493,7 +493,7 @@ namespace Melvitia.Exceptions
         private static string GetDebugTitle(string title)
         {
             return new StringBuilder().AppendLine("############################################################")
-                                      .AppendLine(title + "")
+                                      .AppendLine(title)
                                       .AppendLine("############################################################")
                                       .ToString();
         }
